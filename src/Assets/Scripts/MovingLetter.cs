@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class MovingLetter : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+
+
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class playermove_sc : MonoBehaviour
+{
+    void Start(){}
+    void Update(){}
+}
