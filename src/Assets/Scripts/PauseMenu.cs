@@ -47,6 +47,7 @@ public class PauseMenu : MonoBehaviour
     public void GoToMainMenu()
     {
         Time.timeScale = 1f;   //Pause olsa bille ana menüye dönerken sorun olmasın diye
+        SceneManager.LoadScene(0);
     }
 
     public void QuitGame() 
