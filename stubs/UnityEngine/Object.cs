@@ -86,8 +86,6 @@ namespace UnityEngine
 
         public Transform transform => gameObject.transform;
 
-        public string tag => gameObject.tag;
-
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 
         public bool CompareTag(string tag) => gameObject.tag == tag;
