@@ -141,7 +141,7 @@ public static class Host
         var player = Make("Player", 0f, 0f, "Player");
         Body(player, 0f);
         Box(player, 1f, 1f, false);
-        Set(player.AddComponent<CharacterMovement>(), "speed", 150f);
+        Set(player.AddComponent<CharacterMovement>(), "speed", 3f);
         var npc = Make("NPC", 3f, 0f, "NPC");
         Box(npc, 2f, 2f, true);
         var dialogue = Make("Dialogue", 0f, 1.5f);

@@ -106,6 +106,11 @@ public class JobTests
         Assert.True(still.x < -0.5f);
         Play("wait 0.5");
         Assert.Equal(still, Position("Player"));
+        Time.fixedDeltaTime = 0.01f;
+        Start("SampleScene");
+        Play("key D 0.5");
+        Time.fixedDeltaTime = 0.02f;
+        Assert.InRange(Position("Player").x, 1.4f, 1.5f);
     }
 
     [Fact]
@@ -177,7 +182,8 @@ public class JobTests
         Play("key " + WrongLetter());
         Assert.Null(bar.GetComponent<SpriteRenderer>().sprite);
         Assert.NotSame(bar, Find("HealthBar"));
-        Assert.Equal(0f, Time.timeScale);
+        Play("wait 0.5");
+        Assert.True(Position("Letter").x < 11f);
     }
 
     [Fact]

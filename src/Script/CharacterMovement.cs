@@ -15,8 +15,8 @@ public class CharacterMovement : MonoBehaviour
     { 
         if (!inDialogue())
         {
-            float verticalInput = Input.GetAxis("Vertical")*speed*Time.deltaTime;
-            float horizontalInput = Input.GetAxis("Horizontal")*speed*Time.deltaTime;
+            float verticalInput = Input.GetAxis("Vertical")*speed;
+            float horizontalInput = Input.GetAxis("Horizontal")*speed;
             
             if(Input.GetKey(KeyCode.W) || Input.GetKey(KeyCode.S))
             {

@@ -135,6 +135,6 @@ letterbody.velocity = new Vector2 (-moveSpeed * Time.deltaTime,0);
 {
         spriteRenderer.sprite = null;
         SceneManager.LoadScene("RythmMiniGame");
-        Time.timeScale = 0f;
+        Time.timeScale = 1f;
 }
 }
