@@ -6,26 +6,26 @@ public class spawner : MonoBehaviour
     private float timer = 0;
     [SerializeField] private float spawnrate;
     [SerializeField] private GameObject barrel;
-    private float timer2 = 0;
-    private float random;
-    int whomp = 1;
+    private float offset = 0;
+    private float swaySpeed;
+    int direction = 1;
     Vector2 pos;
     void Start()
     {
-        random = Random.Range(3f, 6f);
+        swaySpeed = Random.Range(3f, 6f);
         pos = spawnertransform.position;
     }
 
 
     void Update()
     {
-        spawnertransform.position = new Vector2(pos.x + timer2, 6.35f);
+        spawnertransform.position = new Vector2(pos.x + offset, 6.35f);
 
-        timer2 += whomp * Time.deltaTime * random;  
-        if (timer2 > 2.5f  || timer2 < -2.5f)
+        offset += direction * Time.deltaTime * swaySpeed;  
+        if (offset > 2.5f  || offset < -2.5f)
         {
-            whomp *= -1;
-            random = Random.Range(3f, 6f);
+            direction *= -1;
+            swaySpeed = Random.Range(3f, 6f);
         }
 
         timer += 1f * Time.deltaTime;
