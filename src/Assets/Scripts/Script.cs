@@ -113,9 +113,8 @@ void Start()
 
     char GetPressedKey()
     {
-        for (int i = 97; i <= 122; i++)
+        for (KeyCode key = KeyCode.A; key <= KeyCode.Z; key++)
         {
-            KeyCode key = (KeyCode)i;
             if (Input.GetKeyDown(key))
             {
                 return key.ToString()[0];
