@@ -90,11 +90,11 @@ void Start()
         if(score == 10)
     {
     letterbody.bodyType = RigidbodyType2D.Static;
-    StartCoroutine(WaitAndDoSomething());
+    StartCoroutine(WaitAndLoadNewScene());
     }
     }
 
-    IEnumerator WaitAndDoSomething()
+    IEnumerator WaitAndLoadNewScene()
     {
     Debug.Log("Start waiting...");
         yield return new WaitForSeconds(5);
